@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class language : MonoBehaviour
+{
+
+    public int selected;
+    void Update()
+    {
+        DontDestroyOnLoad(this.gameObject);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+ 
+public class quality : MonoBehaviour
+{
+    public void SetQuality(int qualityIndex)
+    {
+        QualitySettings.SetQualityLevel(qualityIndex);
+        
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+ 
+public class quit : MonoBehaviour
+{
+     public void QuitGame() 
+    {
+        Application.Quit();
+    }
+}
