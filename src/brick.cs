@@ -19,7 +19,7 @@ public class brick : MonoBehaviour
         GetComponent<AudioSource>().enabled = false;
     }
 
-    void update()
+    void Update()
     {
         script = GetComponent<brick_collider>();
         if (script.trig)
