@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -115,7 +117,7 @@ public class FlowTests : SceneTest
     }
 
     [Fact]
-    public void MenuButtonsQuitSetTheQualityAndTheCursorStaysFree()
+    public void MenuButtonsQuitAndSetTheQualityTheCursorStaysFreeAndNoPageOpensOutsideWebGL()
     {
         var menu = Make("menu");
         var quitter = menu.AddComponent<quit>();
@@ -128,6 +130,12 @@ public class FlowTests : SceneTest
         Assert.True(Cursor.visible);
         ButtonFor(() => settings.SetQuality(2)).onClick.Invoke();
         Assert.Equal(2, QualitySettings.GetQualityLevel());
+        var printed = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(printed);
+        ButtonFor(menu.AddComponent<UrlOpener>().btnOne).onClick.Invoke();
+        Console.SetOut(console);
+        Assert.Equal("", printed.ToString());
         ButtonFor(quitter.QuitGame).onClick.Invoke();
         Assert.False(Application.isPlaying);
     }
