@@ -146,20 +146,15 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         internal readonly List<Transform> children = new List<Transform>();
-        Transform parentTransform;
 
         public Vector3 forward => rotation * Vector3.forward;
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent { get; private set; }
 
         public void SetParent(Transform newParent)
         {
-            parentTransform?.children.Remove(this);
-            parentTransform = newParent;
+            parent?.children.Remove(this);
+            parent = newParent;
             newParent?.children.Add(this);
         }
 
