@@ -14,7 +14,7 @@ public class SetPieceTests : SceneTest
     [Fact]
     public void FireExitRollsUpOnEUnderTheMouseWithThreeCutsAndIsClosedWithFewer()
     {
-        var lang = Lang(1);
+        var lang = Lang(0);
         var ti = Info();
         var roller = Make("fire exit").AddComponent<roller>();
         (roller.Door_anim, roller.cursor2, roller.ti, roller.lang) = (roller.gameObject.AddComponent<Animator>(), Make("cursor", active: false), ti, lang);
@@ -28,7 +28,7 @@ public class SetPieceTests : SceneTest
         Assert.True(roller.cursor2.activeSelf);
         Host.Press(KeyCode.E);
         Host.Step();
-        Assert.Equal("Пожарный выход закрыт", Shown(ti));
+        Assert.Equal("Fire exit is closed", Shown(ti));
         Assert.True(roller.Door_anim.GetBool("Closed") && roller.GetComponent<AudioSource>().clip == roller.sound_nokeys);
         Host.Run(0.5f);
         Assert.False(roller.Door_anim.GetBool("Closed"));
