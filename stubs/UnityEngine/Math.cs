@@ -147,8 +147,10 @@ namespace UnityEngine
         {
             hit = default;
             var d = direction.normalized;
+            if (d.magnitude == 0f)
+                return false;
             var colliders = Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>();
-            foreach (var collider in colliders.Where(c => c.enabled && d.magnitude > 0f))
+            foreach (var collider in colliders.Where(c => c.enabled))
             {
                 float radius = collider is SphereCollider sphere ? sphere.radius : 0.5f;
                 var offset = origin - collider.transform.position;
