@@ -26,7 +26,7 @@ public class FireExitLocalization : MonoBehaviour
         }
         if (lang.selected == 3)
         {
-            info.text = "Ausgabe";
+            info.text = "Ausgang";
         }
         if (lang.selected == 4)
         {

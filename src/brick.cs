@@ -22,7 +22,7 @@ public class brick : MonoBehaviour
     void Update()
     {
         script = GetComponent<brick_collider>();
-        if (script.trig)
+        if (script.trig && script.enabled)
         {
             gameObject.AddComponent<AudioSource>();
             GetComponent<AudioSource>().playOnAwake = false;

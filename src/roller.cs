@@ -48,6 +48,14 @@ public class roller : MonoBehaviour
             ti.info.text = "Fire exit is closed";
         if (lang.selected == 1)
             ti.info.text = "Пожарный выход закрыт";
+        if (lang.selected == 2)
+            ti.info.text = "La sortie de secours est fermée";
+        if (lang.selected == 3)
+            ti.info.text = "Der Notausgang ist geschlossen";
+        if (lang.selected == 4)
+            ti.info.text = "L'uscita di emergenza è chiusa";
+        if (lang.selected == 5)
+            ti.info.text = "La salida de incendios está cerrada";
         ti.Text();
             Door_anim.SetBool("Closed", true);
             StartCoroutine(timer());

@@ -15,6 +15,7 @@ public class text_info : MonoBehaviour
     public void Text()
     {
         gameObject.SetActive(true);
+        StopAllCoroutines();
         // Must follow SetActive(true), because coroutines can't start on an inactive object.
         StartCoroutine(timer());
     }

@@ -24,18 +24,17 @@ public class FlowTests : SceneTest
     }
 
     [Fact]
-    public void HidingTheInfoLineStopsTheTimerOfItsSecondMessage()
+    public void ASecondMessageStaysItsOwnOneAndAHalfSeconds()
     {
         var ti = Info();
         Host.Step();
         ti.Text();
         Host.Run(1f);
         ti.Text();
-        Host.Run(0.6f);
-        Assert.False(ti.gameObject.activeSelf);
-        ti.Text();
-        Host.Run(1f);
+        Host.Run(1.4f);
         Assert.True(ti.gameObject.activeSelf);
+        Host.Run(0.2f);
+        Assert.False(ti.gameObject.activeSelf);
     }
 
     [Fact]

@@ -96,6 +96,7 @@ public class SetPieceTests : SceneTest
         brick.SendMessage("OnTriggerEnter", player);
         Host.Run(0.1f);
         shelf.SendMessage("OnTriggerEnter", player);
+        brick.SendMessage("OnTriggerEnter", player);
         Host.Run(0.1f);
         foreach (var prop in new[] { shelf, brick })
         {

@@ -57,7 +57,7 @@ public class TargetingTests : SceneTest
     [Fact]
     public void RayEnteringShowsTheCursorAndLeavingForAnotherObjectHidesIt()
     {
-        var k = Key(0f);
+        var (k, door) = (Key(-5f), LockedDoor());
         var wall = Make("wall", x: 5f, z: 5f);
         wall.AddComponent<SphereCollider>();
         Host.Step();
@@ -67,6 +67,9 @@ public class TargetingTests : SceneTest
         Assert.False(k.mouse || cursor.activeSelf || hand.activeSelf);
         Tap();
         Assert.Equal(0, keys.key_count);
+        AimAt(k.gameObject);
+        AimAt(door.gameObject);
+        Assert.True(!k.mouse && door.mouse);
     }
 
     [Fact]

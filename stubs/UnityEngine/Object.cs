@@ -137,6 +137,12 @@ namespace UnityEngine
             Host.routines.Add(running);
         }
 
+        public void StopAllCoroutines()
+        {
+            foreach (var routine in Host.routines)
+                routine.done |= routine.owner == this;
+        }
+
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Host.time + time));
     }
 
