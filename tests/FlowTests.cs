@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1 to 4 and 20: scene flow, language, labels, menu actions, the info line.</summary>
+/// <summary>Scene flow, language, labels, menu actions, the info line.</summary>
 public class FlowTests : SceneTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
 
-/// <summary>Jobs 7 and 13 to 15: the ghost, fear, game over, nitro and the pause menu.</summary>
+/// <summary>The ghost, fear, game over, nitro and the pause menu.</summary>
 public class GhostTests : SceneTest
 {
     readonly GameObject player, cameraRig, screen, fakeCam;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 19: the fire exit, set pieces on the player's trigger, falling props, timed removal.</summary>
+/// <summary>The fire exit, set pieces on the player's trigger, falling props, timed removal.</summary>
 public class SetPieceTests : SceneTest
 {
     readonly Collider player;

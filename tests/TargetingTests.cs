@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8 to 12: the camera's ray, the use button, keys, doors, the exit door and the finale.</summary>
+/// <summary>The camera's ray, the use button, keys, doors, the exit door and the finale.</summary>
 public class TargetingTests : SceneTest
 {
     readonly GameObject camera, cursor, hand;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: the on-screen joystick, the touch field, the sensitivity slider and FixedButton.</summary>
+/// <summary>The on-screen joystick, the touch field, the sensitivity slider and FixedButton.</summary>
 public class TouchTests : SceneTest
 {
     readonly FirstPersonController fpc;

@@ -1,5 +1,5 @@
 // Stand-in of the game engine's objects and components (not the engine): the members that src/
-// calls, doing the plain thing that ../shared/unity-standin.md describes. No rendering, no physics.
+// calls, doing the plain thing the scripts expect of the engine. No rendering, no physics.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
